@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// One instance per scene setup; any later duplicate destroys its own object.
@@ -39,6 +40,10 @@ public class PlayerStats : MonoBehaviour
         gameState = GameStateEnum.GameOver;
         // Calls a method by name after 2 seconds.
         Invoke("RestartScene", 2f);
+    }
+    // Reloads the active scene, as the R key in ItemSpawner does.
+    void RestartScene(){
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
     // Update is called once per frame
     void Update()
