@@ -5,19 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ItemTests : World {
-    static Rigidbody2D StillBall() {
-        Rigidbody2D body = GameObject.Find("ball2").GetComponent<Rigidbody2D>();
-        body.gravityScale = 0;
-        body.velocity = new Vector2();
-        return body;
-    }
-
-    static GameObject Rock() {
-        GameObject rock = new GameObject("Rock");
-        rock.AddComponent<Rigidbody2D>();
-        rock.AddComponent<Collider2D>();
-        return rock;
-    }
+    static Rigidbody2D StillBall() => Still(GameObject.Find("ball2").GetComponent<Rigidbody2D>());
 
     [Fact]
     public void ItemsAreSpawnedAtTheRightEdgeEachIntervalTheBallMoves() {

@@ -11,9 +11,7 @@ public class MovementTests : World {
         BallController ball = Ball();
         ball.worldPosition1 = new Vector3(10, 5, 0);
         ball.worldPosition2 = new Vector3(-10, -5, 0);
-        Rigidbody2D body = ball.GetComponent<Rigidbody2D>();
-        body.gravityScale = 0;
-        body.velocity = new Vector2();
+        Rigidbody2D body = Still(ball.GetComponent<Rigidbody2D>());
         body.position = new Vector2(x, y);
         Frames(198);
         AssertNear(new Vector2(x, y), body.position);
@@ -69,9 +67,7 @@ public class MovementTests : World {
 
     [Fact]
     public void BonusCameraPlacesTheCarriedBallAndFollowsIt() {
-        Rigidbody2D body = Ball().GetComponent<Rigidbody2D>();
-        body.gravityScale = 0;
-        body.velocity = new Vector2();
+        Rigidbody2D body = Still(Ball().GetComponent<Rigidbody2D>());
         Play("Special", () => {
             GameObject camera = new GameObject("Camera");
             camera.AddComponent<Camera>();

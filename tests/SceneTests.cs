@@ -40,9 +40,7 @@ public class SceneTests : World {
     public void SceneOneExitsLoadTheirScenes() {
         Rigidbody2D body = Ball().GetComponent<Rigidbody2D>();
         GameObject changer = Trigger<Scence1Changer>();
-        GameObject rock = new GameObject("Rock");
-        rock.AddComponent<Collider2D>();
-        Engine.Touch(rock, changer);
+        Engine.Touch(Rock(), changer);
         Engine.Frame(Step);
         Assert.Null(Scene());
         body.velocity = new Vector2(30, 40);

@@ -33,6 +33,21 @@ public abstract class World {
         return controller;
     }
 
+    // Stops the body and takes its gravity away, so that only the test moves it.
+    protected static Rigidbody2D Still(Rigidbody2D body) {
+        body.gravityScale = 0;
+        body.velocity = new Vector2();
+        return body;
+    }
+
+    // Something that touches, without a BallController and untagged.
+    protected static GameObject Rock() {
+        GameObject rock = new GameObject("Rock");
+        rock.AddComponent<Rigidbody2D>();
+        rock.AddComponent<Collider2D>();
+        return rock;
+    }
+
     protected static void AssertNear(Vector2 expected, Vector2 actual) {
         Assert.Equal(expected.x, actual.x, 3);
         Assert.Equal(expected.y, actual.y, 3);
