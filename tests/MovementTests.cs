@@ -90,7 +90,8 @@ public class MovementTests : World {
         Frames(3);
         Assert.Equal(4 * 5 * Step, Distance.distance, 3);
         Assert.Equal("5", label.GetComponent<TextMeshPro>().text);
-        Assert.Equal(0.8f * (3 * 3 * Step + 80f / 9), label.transform.position.x, 3);
+        // 0.8 of the way from the camera to the corner that it handed on before its last step.
+        Assert.Equal(4 * 3 * Step + 0.8f * (80f / 9 - 3 * Step), label.transform.position.x, 3);
         Assert.Equal(4f, label.transform.position.y, 3);
     }
 
