@@ -35,8 +35,8 @@ public class ScoreLine : MonoBehaviour
         // The line only starts following once the ball has passed xOffset.
         if (ball.transform.position.x > xOffset){
             UpdateLinePosition();
-            GenerateScales();
         }
+        GenerateScales();
     }
     void UpdateLinePosition(){
         // Keeps the line xOffset units behind the ball, at y 0.

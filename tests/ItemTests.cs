@@ -45,12 +45,15 @@ public class ItemTests : World {
         Play("Main", Scenes.MainScene);
         Transform ruler = GameObject.Find("Ruler").transform;
         GameObject[] Marks() => Engine.Objects.Where(o => o.transform.parent == ruler).ToArray();
-        Assert.Equal("0", Marks().Single().GetComponent<TextMeshPro>().text);
-        Assert.Equal(Vector3.zero, Marks().Single().transform.position);
-        StillBall().position = new Vector2(60, 0);
+        Rigidbody2D body = StillBall();
+        // One mark a frame, up to the ball's x of about -5.9 plus 50.
+        Frames(10);
+        Assert.Equal(new[] { "0", "5", "10", "15", "20", "25", "30", "35", "40" },
+            Marks().Select(m => m.GetComponent<TextMeshPro>().text));
+        Assert.Equal(Vector3.zero, Marks().First().transform.position);
+        body.position = new Vector2(60, 0);
         Frames(2);
-        Assert.Equal(new[] { "0", "5", "10" }, Marks().Select(m => m.GetComponent<TextMeshPro>().text));
-        Assert.Equal(new Vector3(10, 0, 0), Marks().Last().transform.position);
+        Assert.Equal(new Vector3(50, 0, 0), Marks().Last().transform.position);
         Assert.Equal(new Vector3(10, 0, 0), GameObject.Find("Ruler Line").transform.position);
     }
 
