@@ -31,6 +31,10 @@ public class ItemSpawner : MonoBehaviour
         minY = screenPosition2.y;
         if (Input.GetKeyDown(KeyCode.R))
         {
+            // A new run: the distance counts from zero again, as after the game-over screen, and the
+            // persistent ball is destroyed first, as the bonus exits do, so only the new one is left.
+            Distance.distance = 0;
+            Destroy(ball);
             SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
         // Each check spawns at most one batch and moves the threshold one interval along, so a big

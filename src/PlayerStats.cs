@@ -43,6 +43,8 @@ public class PlayerStats : MonoBehaviour
     }
     // Reloads the active scene, as the R key in ItemSpawner does.
     void RestartScene(){
+        Distance.distance = 0;
+        Destroy(ball);
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
     // Update is called once per frame

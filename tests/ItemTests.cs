@@ -38,6 +38,7 @@ public class ItemTests : World {
         Assert.True(ruler == null);
         Assert.NotNull(GameObject.Find("Ruler"));
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Single(Engine.Objects, o => o.GetComponent<BallController>() != null);
     }
 
     [Fact]

@@ -110,5 +110,6 @@ public class SceneTests : World {
         Assert.True(stats == null);
         Assert.False(PlayerStats.Instance == null);
         Assert.Equal(PlayerStats.GameStateEnum.Running, PlayerStats.Instance.GameState);
+        Assert.Single(Engine.Objects, o => o.GetComponent<BallController>() != null);
     }
 }
