@@ -26,7 +26,7 @@ public class Distance : MonoBehaviour
         }else{
            // Adds only horizontal travel, so moving left takes distance away.
            distance += ball.GetComponent<Rigidbody2D>().velocity.x * Time.deltaTime;
-            distanceText.text = distance.ToString("0"); ;
+            distanceText.text = distance.ToString("0");
         }
     }
 }
