@@ -72,8 +72,7 @@ public class DrawLine : MonoBehaviour
     {
         // Releasing ends this stroke; references are cleared so the next press starts a new line
         // object.
-        Dissolve Dissolve = lineRenderer.GetComponent<Dissolve>();
-        Dissolve.StartDissolve();
+        lineRenderer.GetComponent<Dissolve>().StartDissolve();
         lineRenderer = null;
         edgeCollider = null;
         this.points.Clear();
