@@ -25,10 +25,8 @@ public class ItemSpawner : MonoBehaviour
     }
     void Update()
     {
-        Vector3 screenPosition1 = cam.worldPosition1;
-        Vector3 screenPosition2 = cam.worldPosition2;
-        maxX = screenPosition1.x;
-        minY = screenPosition2.y;
+        maxX = cam.worldPosition1.x;
+        minY = cam.worldPosition2.y;
         if (Input.GetKeyDown(KeyCode.R))
         {
             // A new run: the distance counts from zero again, as after the game-over screen, and the
@@ -49,29 +47,25 @@ public class ItemSpawner : MonoBehaviour
     void SpawnItems()
     {
         int itemCount = GetRandomItemCount();
-        int tcount = 0;
         for (int i = 0; i < itemCount; i++)
         {
             // items[0] is put 2 units above the bottom edge, turned 90 degrees.
-            float minY = this.minY + 2;
-            float maxX = this.maxX;
             GameObject itemPrefab = items[0];
-            Vector3 spawnPosition = new Vector3(maxX, minY, 0f);
+            Vector3 spawnPosition = new Vector3(maxX, minY + 2, 0f);
             Instantiate(itemPrefab, spawnPosition, Quaternion.Euler(0f, 0f, 90f));
             // The break means at most one item is placed whatever the count; a count of 0 places
             // none (30% chance).
             break;
         }
-        tcount = GetRandomItemCountforT();
+        int tcount = GetRandomItemCountforT();
         for (int j = 0; j < tcount; j++)
         {
             // Index 0 is kept for the ground item above; the others are picked at random from
             // index 1 onward.
             int itemIndex = Random.Range(1, items.Count);
-            float randomX = maxX;
             // Integer Random.Range excludes the top end, so the offset is from -4 to 3.
             float randomY = ball.transform.position.y + Random.Range(-4, 4);
-            Vector3 spawnPosition = new Vector3(randomX, randomY, 0f);
+            Vector3 spawnPosition = new Vector3(maxX, randomY, 0f);
             Instantiate(items[itemIndex], spawnPosition, Quaternion.identity);
             break;
         }
