@@ -10,7 +10,7 @@ public class BallController : MonoBehaviour
     public Vector2 initialPosition;
     public float initialVelocity;
     private Rigidbody2D rbody;
-    private int sumTime;
+    private int frameCount;
     /// <summary>
     /// Top-right and bottom-left corners of the camera view in world space, written in by the
     /// camera scripts.
@@ -40,9 +40,9 @@ public class BallController : MonoBehaviour
     void Update(){
         // Counts frames, not time, so the bounds check runs every 200 frames and its real interval
         // depends on frame rate.
-        sumTime += 1;
-        if(sumTime % 200 == 0){
-            sumTime = 0;
+        frameCount += 1;
+        if(frameCount % 200 == 0){
+            frameCount = 0;
             // Leaving the view past the right or top edge puts the ball back near the left edge,
             // five sixths of the way up the top corner's y, moving right.
             if (transform.position.x > worldPosition1.x || transform.position.y > worldPosition1.y){
